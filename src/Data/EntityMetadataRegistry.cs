@@ -1,5 +1,4 @@
 using System.Reflection;
-using ReportingApp.Application.Repositories;
 using MySql.Data.MySqlClient;
 using ReportingApp.Application.Interfaces;
 

@@ -342,6 +342,9 @@ public class Repository<T> : IRepository<T> where T : class, new()
                 var underlyingType = Nullable.GetUnderlyingType(propType);
                 var targetType = underlyingType ?? propType;
 
+                // A DATE column is read as a DateTime; a DateOnly property takes its date
+                if (targetType == typeof(DateOnly) && value is DateTime dateTime) value = DateOnly.FromDateTime(dateTime);
+
                 // Handle enum conversion from database
                 if (targetType.IsEnum)
                 {

@@ -1,0 +1,7 @@
+namespace ReportingApp.Domain.Entities;
+
+public class ExpenseCategory
+{
+    public int Id { get; set; }
+    public string CategoryName { get; set; } = string.Empty;
+}

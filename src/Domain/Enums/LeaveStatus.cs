@@ -1,0 +1,8 @@
+namespace ReportingApp.Domain.Enums;
+
+public enum LeaveStatus
+{
+    Pending,
+    Approved,
+    Rejected
+}

@@ -121,6 +121,15 @@ public class ExpressionToSqlConverter
         var left = VisitExpression(binary.Left);
         var right = VisitExpression(binary.Right);
 
+        // = NULL is never true in SQL, so a comparison with null becomes IS NULL or IS NOT NULL.
+        var nullOnLeft = _parameters.TryGetValue(left, out var leftValue) && leftValue == null;
+        if (binary.NodeType is ExpressionType.Equal or ExpressionType.NotEqual
+            && (nullOnLeft || _parameters.TryGetValue(right, out var rightValue) && rightValue == null))
+        {
+            var operand = nullOnLeft ? right : left;
+            return binary.NodeType == ExpressionType.Equal ? $"{operand} IS NULL" : $"{operand} IS NOT NULL";
+        }
+
         // AND and OR are parenthesised so nested predicates keep their grouping whatever their
         // position in the SQL.
         return binary.NodeType switch
@@ -139,13 +148,14 @@ public class ExpressionToSqlConverter
 
     private string VisitMethod(MethodCallExpression method)
     {
-        // Instance Contains is treated as a string search; the value stays a parameter and is
-        // concatenated with wildcards inside SQL.
-        if (method.Method.Name == "Contains" && method.Object != null)
+        // String Contains is a string search; the value stays a parameter and is concatenated with
+        // wildcards inside SQL.
+        if (method.Method.Name == "Contains" && method.Object?.Type == typeof(string))
         {
             // String.Contains(value) -> column LIKE '%value%'
             var columnExpr = VisitExpression(method.Object);
             var valueExpr = VisitExpression(method.Arguments[0]);
+            EscapeLikeWildcards(valueExpr);
             return $"{columnExpr} LIKE CONCAT('%', {valueExpr}, '%')";
         }
 
@@ -153,6 +163,7 @@ public class ExpressionToSqlConverter
         {
             var columnExpr = VisitExpression(method.Object);
             var valueExpr = VisitExpression(method.Arguments[0]);
+            EscapeLikeWildcards(valueExpr);
             return $"{columnExpr} LIKE CONCAT({valueExpr}, '%')";
         }
 
@@ -160,16 +171,17 @@ public class ExpressionToSqlConverter
         {
             var columnExpr = VisitExpression(method.Object);
             var valueExpr = VisitExpression(method.Arguments[0]);
+            EscapeLikeWildcards(valueExpr);
             return $"{columnExpr} LIKE CONCAT('%', {valueExpr})";
         }
 
-        // Static Contains with two arguments, such as Enumerable.Contains(list, x), becomes an IN
-        // list.
-        if (method.Method.Name == "Contains" && method.Arguments.Count == 2)
+        // Static Contains with two arguments, such as Enumerable.Contains(list, x), and a
+        // collection's own Contains(x), such as List.Contains, become an IN list.
+        if (method.Method.Name == "Contains" && (method.Object != null || method.Arguments.Count == 2))
         {
             // Collection.Contains(item) -> item IN (...)
-            var collectionExpr = method.Arguments[0];
-            var itemExpr = VisitExpression(method.Arguments[1]);
+            var collectionExpr = method.Object ?? method.Arguments[0];
+            var itemExpr = VisitExpression(method.Arguments[^1]);
 
             // The collection expression is compiled and run now, so it must not depend on the
             // lambda parameter.
@@ -201,6 +213,17 @@ public class ExpressionToSqlConverter
         throw new NotSupportedException(
             $"Method {method.Method.Name} is not supported. " +
             "Supported methods: Contains, StartsWith, EndsWith");
+    }
+
+    /// <summary>
+    /// % and _ in a bound search value match themselves, not any text or character.
+    /// </summary>
+    private void EscapeLikeWildcards(string paramName)
+    {
+        if (_parameters.TryGetValue(paramName, out var value) && value is string text)
+        {
+            _parameters[paramName] = text.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_");
+        }
     }
 
     /// <summary>

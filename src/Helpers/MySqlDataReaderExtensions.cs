@@ -72,7 +72,13 @@ public static class MySqlDataReaderExtensions
             return typedValue;
         }
 
-        // Try conversion
-        return (T)Convert.ChangeType(value, typeof(T));
+        // Try conversion; a nullable T converts to its underlying type, and an enum T takes a
+        // stored name or number
+        var targetType = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+        if (targetType.IsEnum)
+        {
+            return (T)(value is string name ? Enum.Parse(targetType, name, true) : Enum.ToObject(targetType, value));
+        }
+        return (T)Convert.ChangeType(value, targetType);
     }
 }

@@ -313,8 +313,8 @@ public class Repository<T> : IRepository<T> where T : class, new()
 
     private T MapFromReader(MySqlDataReader reader)
     {
-        // Properties whose column is missing, is NULL or cannot be converted keep the value new
-        // T() gave them.
+        // Properties whose column is missing or is NULL keep the value new T() gave them; a value
+        // that cannot be converted throws.
         var entity = new T();
 
         // Build HashSet of column names from reader
@@ -378,9 +378,10 @@ public class Repository<T> : IRepository<T> where T : class, new()
                     col.Value.PropertyInfo.SetValue(entity, value);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Skip columns that can't be mapped
+                // A value that can't be mapped is an error, not a default left on the property
+                throw new InvalidOperationException($"Column {col.Value.ColumnName} of {typeof(T).Name} cannot be mapped", ex);
             }
         }
 

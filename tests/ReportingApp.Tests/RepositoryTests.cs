@@ -1,3 +1,4 @@
+using MySql.Data.MySqlClient;
 using ReportingApp.Domain.Entities;
 using ReportingApp.Domain.Enums;
 
@@ -52,6 +53,16 @@ public class RepositoryTests
         Assert.Equal(createdAt.AddDays(1), readLeave.EndDate);
 
         Assert.Null(await uow.Doctors.GetByIdAsync(int.MaxValue));
+
+        // A stored value the property can't take is an error, not a silent default.
+        using (var connection = new MySqlConnection(Db.ConnectionString))
+        {
+            await connection.OpenAsync();
+            using var update = new MySqlCommand("UPDATE leave_applications SET status = 'Cancelled' WHERE id = @id", connection);
+            update.Parameters.AddWithValue("@id", leave.Id);
+            await update.ExecuteNonQueryAsync();
+        }
+        await Assert.ThrowsAsync<InvalidOperationException>(() => uow.LeaveApplications.GetByIdAsync(leave.Id));
     }
 
     [Fact]
@@ -74,7 +85,7 @@ public class RepositoryTests
         using var uow = Db.NewUnitOfWork();
         var tag = Db.Unique("find");
         var alice = await uow.Users.AddAsync(new User { Username = tag + "-alice", RoleId = 1, IsActive = true });
-        var bob = await uow.Users.AddAsync(new User { Username = tag + "-bob", RoleId = 2, IsActive = false });
+        var bob = await uow.Users.AddAsync(new User { Username = tag + "-bob", RoleId = 2, IsActive = false, DepartmentId = 7 });
         var carol = await uow.Users.AddAsync(new User { Username = tag + "-carol", RoleId = 3, IsActive = true });
         await uow.SaveChangesAsync();
         var approved = await uow.LeaveApplications.AddAsync(new LeaveApplication { UserId = alice.Id, Status = LeaveStatus.Approved });
@@ -89,6 +100,10 @@ public class RepositoryTests
         Assert.Equal(new[] { alice.Id }, await Ids(u => u.Username.EndsWith("-alice") && u.Username.Contains(tag)));
         var ids = new[] { alice.Id, carol.Id };
         Assert.Equal(ids, await Ids(u => ids.Contains(u.Id)));
+        var idList = ids.ToList();
+        Assert.Equal(ids, await Ids(u => idList.Contains(u.Id)));
+        Assert.Equal(new[] { alice.Id, carol.Id }, await Ids(u => u.Username.StartsWith(tag) && u.DepartmentId == null));
+        Assert.Equal(new[] { bob.Id }, await Ids(u => u.Username.StartsWith(tag) && u.DepartmentId != null));
 
         var userId = alice.Id;
         var leaves = await uow.LeaveApplications.FindAsync(l => l.UserId == userId && l.Status == LeaveStatus.Approved);
